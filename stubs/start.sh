@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts AAMon with its stand-ins: builds when needed, starts ApiStub (the game API and QR image
-# service), gives Mono's registry the current user's Run key, starts Xvfb with a system tray
-# (trayer) when no DISPLAY is set, runs the program with mono and stops the rest when it ends.
+# service), gives Mono's registry the current user's Run key, starts Xvfb with a window manager
+# (openbox) and a system tray (trayer) when no DISPLAY is set, runs the program with mono and
+# stops the rest when it ends.
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 app=$root/src/AAMon/bin/Debug/net48
@@ -19,10 +20,12 @@ pids+=($!)
 mkdir -p "$HOME/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"
 
 if [ -z "$DISPLAY" ]; then
-  export DISPLAY=:${XVFB_DISPLAY:-99}
+  export DISPLAY=:99
   Xvfb "$DISPLAY" -screen 0 1024x768x24 &
   pids+=($!)
   sleep 1
+  openbox &
+  pids+=($!)
   trayer --edge top --align right --widthtype request --height 24 &
   pids+=($!)
 fi

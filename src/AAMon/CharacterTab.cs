@@ -36,6 +36,8 @@ namespace AAMon
             textbox.BackColor = Settings.Default.TextBoxBackground;
             textbox.Font = Settings.Default.TextBoxFont;
             textbox.ReadOnly = true;
+            // Mono drops the colors and fonts of RTF set before the box has a handle.
+            textbox.CreateControl();
 
             this.setCharacterTrainingText(character);
 

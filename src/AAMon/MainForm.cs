@@ -122,10 +122,14 @@ namespace AAMon
 			// Setting TopMost for a moment lifts the window above other applications. The user's
 			// own setting is put back at the end.
 			TopMost = true;
+			// Mono shows a window that the window manager minimised as minimised again, and its
+			// Resize would hide it at once, so Resize is not handled until it is Normal.
+			Resize -= MainForm_Resize;
 			Show();
 			Focus();
 			BringToFront();
 			WindowState = FormWindowState.Normal;
+			Resize += MainForm_Resize;
 			TopMost = Properties.Settings.Default.AlwaysOnTop;
 		}
 
@@ -151,6 +155,10 @@ namespace AAMon
 		/// </summary>
 		private void updateCharacterGuiElements()
 		{
+			// Mono throws when a removed tab page holds the focused control, so the tab control
+			// takes the focus before its pages are cleared.
+			mainWindowTC.Focus();
+
 			// With no characters, the menu keeps only "Add character" and no character tabs are
 			// shown.
 			if (characterCache.Count == 0) // No characters
@@ -711,7 +719,8 @@ namespace AAMon
 
 		private void trayIcon_DoubleClick(object sender, EventArgs e)
 		{
-			if (WindowState == FormWindowState.Minimized)
+			// Mono reports a hidden window as Normal, so hidden counts as minimised too.
+			if (WindowState == FormWindowState.Minimized || !Visible)
 			{
 				restoreWindow();
 			}
@@ -741,7 +750,9 @@ namespace AAMon
 			Properties.Settings.Default.WindowPosition = Location;
 			Properties.Settings.Default.Save();
 
-			// Dispose = quit
+			// Dispose = quit. Mono's NotifyIcon does not join the components container, so the
+			// tray icon is disposed on its own.
+			trayIcon.Dispose();
 			Dispose();
 		}
 
@@ -960,6 +971,11 @@ namespace AAMon
 			{
 				Properties.Settings.Default.TextBoxFont = fontDialog.Font;
 				Properties.Settings.Default.Save();
+
+				foreach (var characterTab in characterTabCache.Values)
+				{
+					characterTab.setTextBoxFont(fontDialog.Font);
+				}
 			}
 		}
 
@@ -980,6 +996,7 @@ namespace AAMon
 		private void newCharacterCancelBtn_Click(object sender, EventArgs e)
 		{
 			resetNewCharacterForm();
+			mainWindowTC.Focus();
 			mainWindowTC.TabPages.Remove(addCharacterTab);
 			Properties.Settings.Default.ShowAddCharacterTab = false;
 			Properties.Settings.Default.Save();
@@ -994,9 +1011,8 @@ namespace AAMon
 				return;
 			}
 
-			// Entries are split on CRLF only. Text that uses LF alone stays a single entry and
-			// fails the three-part check.
-			var newentries = Regex.Split(authkey, "\r\n");
+			// Entries are split on line breaks, CRLF or LF alone (Mono's text box gives LF).
+			var newentries = Regex.Split(authkey, "\r?\n");
 
 			foreach (var newentry in newentries)
 			{
@@ -1092,9 +1108,10 @@ namespace AAMon
 						if (key > 0)
 						{
 							tabCMS.Items.Clear();
-							// Adding the shared menu item here moves it out of the tray's
-							// Characters menu. The next call to updateCharacterGuiElements adds it
-							// back there.
+							// The shared menu item moves out of the tray's Characters menu (Mono's
+							// Add does not take it out there itself). The next call to
+							// updateCharacterGuiElements adds it back there.
+							charactersMenuItem.DropDownItems.Remove(characterMenuCache[key]);
 							tabCMS.Items.Add(characterMenuCache[key]);
 							tabCMS.Show(mainWindowTC, e.Location);
 						}
