@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AAMon.Properties;
+using Xunit;
+
+namespace AAMon.Tests
+{
+    /// <summary>
+    /// The rules, branches and error paths that the jobs rest on.
+    /// </summary>
+    public class RuleTests
+    {
+        [Fact]
+        public void SaveAnswersEachWrongAuthKeyAndStopsAtTheFirst()
+        {
+            using (var app = new App(App.Data, "Fury;Alpha;1;k1"))
+            {
+                var box = app.Get<TextBox>("authKeyTextBox");
+                foreach (var authKey in new[] { " ", "Fury;1", ";1;k1", "Fury;x;k1", "Fury;1;", "Fury;1;k1", "Fury;9;k9", "Fury;2;wrong", "Crom;3;k3\nFury;1\nFury;2;k2" })
+                {
+                    app.Tabs.SelectedTab = app.Get<TabPage>("addCharacterTab");
+                    box.Text = authKey;
+                    app.Get<Button>("addCharacterSaveBtn").PerformClick();
+                }
+
+                var format = "AuthKey must be in the following format, with one entry per line:\nDimension;CharID;ApiKey\nDimension;CharID;ApiKey";
+                Assert.Equal(new[] { format, format, "Dimension must be a valid string.", "CharID must be a valid number.", "API Key must be a valid string.",
+                    "Character Alpha has already been added.", "Character not found [Fury/9]", "Character not found [Fury/2]",
+                    "Character Gamma has been added.", format }, app.Messages);
+                Assert.Equal(new[] { "Crom;Gamma;3;k3", "Fury;Alpha;1;k1" }, Settings.Default.Characters.Cast<string>());
+            }
+        }
+    
+        [Fact]
+        public void StartupOffersANewerVersionAndSkipsCharactersTheApiDoesNotKnow()
+        {
+            using (var app = new App(App.Data.Replace("version;1.0.0", "version;1.0.1"), "Fury;Alpha;1;k1", "Fury;Zed;9;k9"))
+            {
+                Assert.Equal(new[] { "Character not found [Fury/9]", "AAMon v1.0.1 is now available. Do you want to download now?" }, app.Messages);
+                Assert.Equal(new[] { "Alpha @ Fury", "Add" }, app.TabTexts);
+                Assert.Contains("Fury;Zed;9;k9", Settings.Default.Characters.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void VersionCheckAndQrCodeReportTheirErrors()
+        {
+            using (var app = new App(App.Data, "Fury;Beta;2;k2"))
+            {
+                app.Menu(2).qrCodeTSMI.PerformClick();
+                app.Api.Stop();
+                app.Click("checkForNewVersionMenuItem");
+
+                Assert.Equal("An error occured when trying to create QR code.", app.Messages[0]);
+                Assert.StartsWith("Error occured when talking with API: ", app.Messages[1]);
+            }
+        }
+
+        [Fact]
+        public void VersionCompareIsTrueOnlyForAStrictlyNewerVersion()
+        {
+            using (var app = new App())
+            {
+                var versionCompare = typeof(MainForm).GetMethod("versionCompare", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (var newer in new[] { "2.0.0", "1.1.0", "1.0.1" })
+                {
+                    Assert.True((bool)versionCompare.Invoke(app.Form, new object[] { newer }), newer);
+                }
+                foreach (var notNewer in new[] { "1.0.0", "0.9.9", "1.0", "1.x.1" })
+                {
+                    Assert.False((bool)versionCompare.Invoke(app.Form, new object[] { notNewer }), notNewer);
+                }
+            }
+        }
+    }
+}
