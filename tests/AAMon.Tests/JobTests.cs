@@ -226,6 +226,7 @@ namespace AAMon.Tests
                 var size = app.Form.Size;
                 app.Click("exitMenuItem");
                 Assert.True(app.Form.IsDisposed);
+                Assert.Null(app.Get<NotifyIcon>("trayIcon").Icon);
                 Assert.Equal(new System.Drawing.Point(20, 30), Settings.Default.WindowPosition);
                 Assert.Equal(size, Settings.Default.WindowSize);
             }
@@ -235,7 +236,7 @@ namespace AAMon.Tests
         public void SettingsMenuTogglesAreStoredAndSurviveARestart()
         {
             var runKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
-            using (var app = new App())
+            using (var app = new App(App.Data, "Fury;Beta;2;k2"))
             {
                 var sound = System.IO.Path.GetTempFileName();
                 app.OnDialog = dialog =>
@@ -257,6 +258,7 @@ namespace AAMon.Tests
                     app.Click(item);
                 }
                 Assert.Equal(Application.ExecutablePath, runKey.GetValue("AAMon"));
+                Assert.Equal(12, App.Get<RichTextBox>(app.Get<System.Collections.Generic.Dictionary<double, CharacterTab>>("characterTabCache")[2], "textbox").Font.Size);
                 Assert.False(app.Form.TopMost);
                 Assert.False(app.Get<StatusStrip>("appStatus").Visible);
 
