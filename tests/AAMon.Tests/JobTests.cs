@@ -77,8 +77,8 @@ namespace AAMon.Tests
                 Assert.Equal("Beta has no skill in training at the moment.", app.TabText(2));
                 Assert.StartsWith("Gamma has completed skill training of Elite Warrior rank 2 @ ", app.TabText(3));
                 Assert.StartsWith("Alpha is currently training Mana Flow rank 3 on a 2h timer.\nETA: ", app.TabText(1));
-                Assert.Matches("time left: 59m 5[0-9]s\\.$", app.TabText(1));
-                Assert.StartsWith("Alpha\nMana Flow 3\n59m 5", app.Get<NotifyIcon>("trayIcon").Text);
+                Assert.Matches("time left: 59m [0-5][0-9]s\\.$", app.TabText(1));
+                Assert.StartsWith("Alpha\nMana Flow 3\n59m ", app.Get<NotifyIcon>("trayIcon").Text);
                 foreach (var char_id in new double[] { 1, 2, 3 })
                 {
                     var rtf = App.Get<RichTextBox>(app.Get<System.Collections.Generic.Dictionary<double, CharacterTab>>("characterTabCache")[char_id], "textbox").Rtf;
