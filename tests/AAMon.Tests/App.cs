@@ -102,11 +102,24 @@ namespace AAMon.Tests
         public List<string> CharacterMenuTexts => Get<ToolStripMenuItem>("charactersMenuItem").DropDownItems.OfType<CharacterMenu>().Select(m => m.Text).ToList();
 
         /// <summary>
-        /// The text that a character tab shows.
+        /// The text box of a character tab.
         /// </summary>
+        public RichTextBox TabBox(double char_id)
+        {
+            return Get<RichTextBox>(Get<Dictionary<double, CharacterTab>>("characterTabCache")[char_id], "textbox");
+        }
+
         public string TabText(double char_id)
         {
-            return Get<RichTextBox>(Get<Dictionary<double, CharacterTab>>("characterTabCache")[char_id], "textbox").Text.TrimEnd();
+            return TabBox(char_id).Text.TrimEnd();
+        }
+
+        /// <summary>
+        /// A private method of the object, such as an event handler that no control here can raise.
+        /// </summary>
+        public static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
         }
 
         /// <summary>

@@ -81,7 +81,7 @@ namespace AAMon.Tests
                 Assert.StartsWith("Alpha\nMana Flow 3\n59m ", app.Get<NotifyIcon>("trayIcon").Text);
                 foreach (var char_id in new double[] { 1, 2, 3 })
                 {
-                    var rtf = App.Get<RichTextBox>(app.Get<System.Collections.Generic.Dictionary<double, CharacterTab>>("characterTabCache")[char_id], "textbox").Rtf;
+                    var rtf = app.TabBox(char_id).Rtf;
                     Assert.Contains("\\red65\\green105\\blue225", rtf);
                 }
             }
@@ -121,7 +121,7 @@ namespace AAMon.Tests
                 var text = App.Get<RichTextBox>(showall, "textbox").Text;
                 Assert.StartsWith("Beta has no skill in training at the moment.\n\nAlpha is currently training Mana Flow rank 3 on a 2h timer.\nETA: ", text);
 
-                typeof(ShowallForm).GetMethod("textbox_DoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(showall, new object[] { null, EventArgs.Empty });
+                App.Call(showall, "textbox_DoubleClick", null, EventArgs.Empty);
                 Assert.Equal(FormBorderStyle.None, showall.FormBorderStyle);
 
                 showall.Size = new System.Drawing.Size(420, 230);
@@ -174,8 +174,7 @@ namespace AAMon.Tests
             using (var app = new App(App.Data, "Fury;Alpha;1;k1"))
             {
                 var tab = app.Tabs.GetTabRect(0);
-                typeof(MainForm).GetMethod("mainWindowTC_MouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(app.Form, new object[] { app.Tabs, new MouseEventArgs(MouseButtons.Right, 1, tab.X + 2, tab.Y + 2, 0) });
+                App.Call(app.Form, "mainWindowTC_MouseClick", app.Tabs, new MouseEventArgs(MouseButtons.Right, 1, tab.X + 2, tab.Y + 2, 0));
 
                 Assert.Same(app.Menu(1), app.Get<ContextMenuStrip>("tabCMS").Items.Cast<ToolStripItem>().Single());
                 Assert.Empty(app.CharacterMenuTexts);
@@ -205,21 +204,20 @@ namespace AAMon.Tests
         {
             using (var app = new App())
             {
-                var trayDoubleClick = typeof(MainForm).GetMethod("trayIcon_DoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 app.Form.Close();
                 Assert.False(app.Form.Visible);
                 Assert.True(app.Get<ToolStripMenuItem>("restoreMenuItem").Enabled);
-                trayDoubleClick.Invoke(app.Form, new object[] { null, EventArgs.Empty });
+                App.Call(app.Form, "trayIcon_DoubleClick", null, EventArgs.Empty);
                 Assert.True(app.Form.Visible);
                 app.Form.Close();
                 app.Click("restoreMenuItem");
                 Assert.True(app.Form.Visible);
-                trayDoubleClick.Invoke(app.Form, new object[] { null, EventArgs.Empty });
+                App.Call(app.Form, "trayIcon_DoubleClick", null, EventArgs.Empty);
                 Assert.False(app.Form.Visible);
-                trayDoubleClick.Invoke(app.Form, new object[] { null, EventArgs.Empty });
+                App.Call(app.Form, "trayIcon_DoubleClick", null, EventArgs.Empty);
                 Assert.True(app.Form.Visible);
 
-                typeof(MainForm).GetMethod("MainForm_DoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(app.Form, new object[] { null, EventArgs.Empty });
+                App.Call(app.Form, "MainForm_DoubleClick", null, EventArgs.Empty);
                 Assert.Equal(FormBorderStyle.None, app.Form.FormBorderStyle);
 
                 app.Form.Location = new System.Drawing.Point(20, 30);
@@ -258,7 +256,7 @@ namespace AAMon.Tests
                     app.Click(item);
                 }
                 Assert.Equal(Application.ExecutablePath, runKey.GetValue("AAMon"));
-                Assert.Equal(12, App.Get<RichTextBox>(app.Get<System.Collections.Generic.Dictionary<double, CharacterTab>>("characterTabCache")[2], "textbox").Font.Size);
+                Assert.Equal(12, app.TabBox(2).Font.Size);
                 Assert.False(app.Form.TopMost);
                 Assert.False(app.Get<StatusStrip>("appStatus").Visible);
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using AAMon.Properties;
 using Xunit;
@@ -63,14 +62,13 @@ namespace AAMon.Tests
         {
             using (var app = new App())
             {
-                var versionCompare = typeof(MainForm).GetMethod("versionCompare", BindingFlags.Instance | BindingFlags.NonPublic);
                 foreach (var newer in new[] { "2.0.0", "1.1.0", "1.0.1" })
                 {
-                    Assert.True((bool)versionCompare.Invoke(app.Form, new object[] { newer }), newer);
+                    Assert.True((bool)App.Call(app.Form, "versionCompare", newer), newer);
                 }
                 foreach (var notNewer in new[] { "1.0.0", "0.9.9", "1.0", "1.x.1" })
                 {
-                    Assert.False((bool)versionCompare.Invoke(app.Form, new object[] { notNewer }), notNewer);
+                    Assert.False((bool)App.Call(app.Form, "versionCompare", notNewer), notNewer);
                 }
             }
         }
