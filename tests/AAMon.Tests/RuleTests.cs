@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AAMon.Properties;
@@ -55,6 +56,23 @@ namespace AAMon.Tests
                 Assert.Equal("An error occured when trying to create QR code.", app.Messages[0]);
                 Assert.StartsWith("Error occured when talking with API: ", app.Messages[1]);
             }
+        }
+
+        [Fact]
+        public void SettingsLeftAtTheirDefaultsKeepThemAfterASave()
+        {
+            // Mono keeps the user settings in a folder of its own under the local application data.
+            foreach (var file in Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "user.config", SearchOption.AllDirectories).Where(f => f.Contains("AAMon.Tests")))
+            {
+                File.Delete(file);
+            }
+            Settings.Default.Reload();
+            Settings.Default.AlwaysOnTop = false;
+            Settings.Default.Save();
+            Settings.Default.Reload();
+
+            Assert.Equal("notify.wav", Settings.Default.NotificationSoundFile);
+            Assert.False(Settings.Default.AlwaysOnTop);
         }
 
         [Fact]
