@@ -235,28 +235,26 @@ namespace AAMon
 
 		private void updateTrayIconText(Character character)
 		{
-			// Nothing changes unless the character's refresh flag is set.
-			if (character.refresh)
+			// The text is set on each call, whatever the character's refresh flag, so it follows a
+			// character with no skill in training or a completed one too.
+			if (character.current_skill_id == 0)
 			{
-				if (character.current_skill_id == 0)
+				trayIcon.Text = character.nickname + "\nNo skill in training.";
+			}
+			else
+			{
+				// Seconds left: end_ts 1000 and now 940 give 60. A negative value means the
+				// end time has already passed.
+				double age = character.current.end_ts - DateFunctions.DatetimeToTimestamp(DateTime.Now.ToUniversalTime());
+				if (age < 0)
 				{
-					trayIcon.Text = character.nickname + "\nNo skill in training.";
+					trayIcon.Text = character.nickname + "\n" + character.current.name + " " + character.current.rank + "\n" + "Finished!";
 				}
 				else
 				{
-					// Seconds left: end_ts 1000 and now 940 give 60. A negative value means the
-					// end time has already passed.
-					double age = character.current.end_ts - DateFunctions.DatetimeToTimestamp(DateTime.Now.ToUniversalTime());
-					if (age < 0)
-					{
-						trayIcon.Text = character.nickname + "\n" + character.current.name + " " + character.current.rank + "\n" + "Finished!";
-					}
-					else
-					{
-						string age_s = DateFunctions.secondsToAge(age);
+					string age_s = DateFunctions.secondsToAge(age);
 
-						trayIcon.Text = character.nickname + "\n" + character.current.name + " " + character.current.rank + "\n" + age_s;
-					}
+					trayIcon.Text = character.nickname + "\n" + character.current.name + " " + character.current.rank + "\n" + age_s;
 				}
 			}
 		}
@@ -381,8 +379,13 @@ namespace AAMon
 			if (characterCache.ContainsKey(char_id))
 			{
 				// The stored dimension, char_id and apikey are used for the new request. A failed
-				// request stores null under this key, and null is also returned.
-				characterCache[char_id] = getCharacterFromAPI(characterCache[char_id].dimension, characterCache[char_id].char_id, characterCache[char_id].apikey);
+				// request keeps the last data under this key, and null is returned.
+				var character = getCharacterFromAPI(characterCache[char_id].dimension, characterCache[char_id].char_id, characterCache[char_id].apikey);
+				if (character == null)
+				{
+					return null;
+				}
+				characterCache[char_id] = character;
 				// Re-sorting matters because the new data may carry a different end time.
 				sortCharacters();
 

@@ -13,6 +13,8 @@ namespace AAMon.Tests
             Assert.Equal("01h 02m 05s", DateFunctions.secondsToAge(3725));
             Assert.Equal("02m 00s", DateFunctions.secondsToAge(120));
             Assert.Equal("07s", DateFunctions.secondsToAge(7.2));
+            Assert.Equal("59s", DateFunctions.secondsToAge(59.6));
+            Assert.Equal("59m 59s", DateFunctions.secondsToAge(3599.6));
         }
 
         [Fact]

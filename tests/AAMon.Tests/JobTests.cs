@@ -66,10 +66,12 @@ namespace AAMon.Tests
         {
             using (var app = new App(App.Data, "Fury;Alpha;1;k1", "Fury;Beta;2;k2", "Crom;Gamma;3;k3"))
             {
+                var trayTexts = new System.Collections.Generic.List<string>();
                 foreach (TabPage tab in app.Tabs.TabPages)
                 {
                     app.Tabs.SelectedTab = tab;
-                    App.Pump(0.2);
+                    App.Pump(1.2);
+                    trayTexts.Add(app.Get<NotifyIcon>("trayIcon").Text);
                 }
                 app.Tabs.SelectedIndex = 2;
                 App.Pump(1.2);
@@ -79,6 +81,8 @@ namespace AAMon.Tests
                 Assert.StartsWith("Alpha is currently training Mana Flow rank 3 on a 2h timer.\nETA: ", app.TabText(1));
                 Assert.Matches("time left: 59m [0-5][0-9]s\\.$", app.TabText(1));
                 Assert.StartsWith("Alpha\nMana Flow 3\n59m ", app.Get<NotifyIcon>("trayIcon").Text);
+                Assert.Equal("Beta\nNo skill in training.", trayTexts[0]);
+                Assert.EndsWith("Finished!", trayTexts[1]);
                 foreach (var char_id in new double[] { 1, 2, 3 })
                 {
                     var rtf = app.TabBox(char_id).Rtf;

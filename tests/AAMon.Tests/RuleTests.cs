@@ -59,6 +59,22 @@ namespace AAMon.Tests
         }
 
         [Fact]
+        public void AFailedUpdateKeepsTheCharacterAndSaysSo()
+        {
+            using (var app = new App(App.Data, "Fury;Alpha;1;k1"))
+            {
+                var character = app.Characters[1];
+                app.Api.Stop();
+                app.Menu(1).updateTSMI.PerformClick();
+
+                Assert.StartsWith("Error occured when talking with API: ", app.Messages[0]);
+                Assert.Equal("An error occured when trying to reload character.", app.Messages[1]);
+                Assert.Same(character, app.Characters[1]);
+                Assert.Equal(new[] { "Alpha @ Fury", "Add" }, app.TabTexts);
+            }
+        }
+
+        [Fact]
         public void SettingsLeftAtTheirDefaultsKeepThemAfterASave()
         {
             // Mono keeps the user settings in a folder of its own under the local application data.

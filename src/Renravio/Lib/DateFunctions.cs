@@ -14,16 +14,15 @@ namespace Renravio.Lib
         /// <returns>age</returns>
         public static string secondsToAge(double seconds)
         {
-            // Splits a second count into whole days, hours and minutes plus the fractional rest;
-            // e.g. 90061.4 gives 1 day, 1 hour, 1 minute and 1.4 seconds, shown as "01d 01h 01m
-            // 01s".
+            // Splits a second count into whole days, hours, minutes and seconds; e.g. 90061.4
+            // gives 1 day, 1 hour, 1 minute and 1 second, shown as "01d 01h 01m 01s".
             double days = Math.Floor(seconds / 86400);
             double hours = Math.Floor((seconds - (days * 86400)) / 3600);
             double minutes = Math.Floor((seconds - (days * 86400) - (hours * 3600)) / 60);
-            double sec = seconds - (days * 86400) - (hours * 3600) - (minutes * 60);
+            double sec = Math.Floor(seconds - (days * 86400) - (hours * 3600) - (minutes * 60));
 
-            // Leading zero units are dropped: 3725 seconds gives "01h 02m 05s". The "00" format
-            // rounds the seconds, so 59.6 seconds shows as "60s".
+            // Leading zero units are dropped: 3725 seconds gives "01h 02m 05s". A remainder under
+            // a whole second is dropped, so 59.6 seconds shows as "59s".
             if (days > 0) return String.Format("{0:00}d {1:00}h {2:00}m {3:00}s", days, hours, minutes, sec);
             if (hours > 0) return String.Format("{0:00}h {1:00}m {2:00}s", hours, minutes, sec);
             if (minutes > 0) return String.Format("{0:00}m {1:00}s", minutes, sec);
