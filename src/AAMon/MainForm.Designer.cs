@@ -428,6 +428,7 @@ namespace AAMon
 			// 
 			this.tabCMS.Name = "tabCMS";
 			this.tabCMS.Size = new System.Drawing.Size(61, 4);
+			this.tabCMS.Closed += new System.Windows.Forms.ToolStripDropDownClosedEventHandler(this.tabCMS_Closed);
 			// 
 			// MainForm
 			// 

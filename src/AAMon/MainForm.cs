@@ -1112,14 +1112,30 @@ namespace AAMon
 						{
 							tabCMS.Items.Clear();
 							// The shared menu item moves out of the tray's Characters menu (Mono's
-							// Add does not take it out there itself). The next call to
-							// updateCharacterGuiElements adds it back there.
+							// Add does not take it out there itself). tabCMS_Closed puts it back
+							// there once this menu has closed.
 							charactersMenuItem.DropDownItems.Remove(characterMenuCache[key]);
 							tabCMS.Items.Add(characterMenuCache[key]);
 							tabCMS.Show(mainWindowTC, e.Location);
 						}
 						break;
 					}
+				}
+			}
+		}
+
+		private void tabCMS_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+		{
+			// The character's menu goes back to the tray's Characters menu, in characterCache's
+			// order after the four fixed items; a character that this menu removed stays out.
+			foreach (var characterMenu in tabCMS.Items.OfType<CharacterMenu>().ToList())
+			{
+				tabCMS.Items.Remove(characterMenu);
+				charactersMenuItem.DropDownItems.Remove(characterMenu);
+				var index = characterCache.Keys.ToList().IndexOf((double)characterMenu.openTSMI.Tag);
+				if (index >= 0)
+				{
+					charactersMenuItem.DropDownItems.Insert(4 + index, characterMenu);
 				}
 			}
 		}

@@ -175,13 +175,20 @@ namespace AAMon.Tests
         [Fact]
         public void RightClickOnACharacterTabShowsItsMenu()
         {
-            using (var app = new App(App.Data, "Fury;Alpha;1;k1"))
+            using (var app = new App(App.Data, "Fury;Alpha;1;k1", "Fury;Beta;2;k2"))
             {
+                app.Tabs.SelectedIndex = 1;
                 var tab = app.Tabs.GetTabRect(0);
                 App.Call(app.Form, "mainWindowTC_MouseClick", app.Tabs, new MouseEventArgs(MouseButtons.Right, 1, tab.X + 2, tab.Y + 2, 0));
+                var tabCMS = app.Get<ContextMenuStrip>("tabCMS");
+                Assert.Same(app.Menu(2), tabCMS.Items.Cast<ToolStripItem>().Single());
+                tabCMS.Close();
+                App.Pump(0.2);
 
-                Assert.Same(app.Menu(1), app.Get<ContextMenuStrip>("tabCMS").Items.Cast<ToolStripItem>().Single());
-                Assert.Empty(app.CharacterMenuTexts);
+                Assert.Same(app.Menu(2), app.Get<ToolStripMenuItem>("charactersMenuItem").DropDownItems[4]);
+                Assert.Equal(new[] { "Beta @ Fury", "Alpha @ Fury" }, app.CharacterMenuTexts);
+                Assert.Equal(5, app.Menu(2).DropDownItems.Count);
+                Assert.Equal("Alpha @ Fury", app.Tabs.SelectedTab.Text);
             }
         }
 
