@@ -112,33 +112,40 @@ namespace AAMon
                     }
                 }
 
+                // Each list is in the order of the text, so each search starts after the previous
+                // match of its list.
+                int from = 0;
                 foreach (string name in characters)
                 {
-                    // Only the first occurrence of each string is colored.
-                    int s_start = this.textboxBuffer.Find(name);
+                    int s_start = this.textboxBuffer.Find(name, from, RichTextBoxFinds.None);
                     if (s_start >= 0)
                     {
                         this.textboxBuffer.Select(s_start, name.Length);
+                        from = s_start + name.Length;
                         this.textboxBuffer.SelectionColor = Settings.Default.TextBoxCharacterColor;
                     }
                 }
 
+                from = 0;
                 foreach (string prop in props)
                 {
-                    int s_start = this.textboxBuffer.Find(prop);
+                    int s_start = this.textboxBuffer.Find(prop, from, RichTextBoxFinds.None);
                     if (s_start >= 0)
                     {
                         this.textboxBuffer.Select(s_start, prop.Length);
+                        from = s_start + prop.Length;
                         this.textboxBuffer.SelectionColor = Settings.Default.TextBoxPropertyColor;
                     }
                 }
 
+                from = 0;
                 foreach (string value in values)
                 {
-                    int s_start = this.textboxBuffer.Find(value);
+                    int s_start = this.textboxBuffer.Find(value, from, RichTextBoxFinds.None);
                     if (s_start >= 0)
                     {
                         this.textboxBuffer.Select(s_start, value.Length);
+                        from = s_start + value.Length;
                         this.textboxBuffer.SelectionColor = Settings.Default.TextBoxValueColor;
                     }
                 }

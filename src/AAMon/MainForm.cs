@@ -237,9 +237,10 @@ namespace AAMon
 		{
 			// The text is set on each call, whatever the character's refresh flag, so it follows a
 			// character with no skill in training or a completed one too.
+			string text;
 			if (character.current_skill_id == 0)
 			{
-				trayIcon.Text = character.nickname + "\nNo skill in training.";
+				text = character.nickname + "\nNo skill in training.";
 			}
 			else
 			{
@@ -248,26 +249,30 @@ namespace AAMon
 				double age = character.current.end_ts - DateFunctions.DatetimeToTimestamp(DateTime.Now.ToUniversalTime());
 				if (age < 0)
 				{
-					trayIcon.Text = character.nickname + "\n" + character.current.name + " " + character.current.rank + "\n" + "Finished!";
+					text = character.nickname + "\n" + character.current.name + " " + character.current.rank + "\n" + "Finished!";
 				}
 				else
 				{
 					string age_s = DateFunctions.secondsToAge(age);
 
-					trayIcon.Text = character.nickname + "\n" + character.current.name + " " + character.current.rank + "\n" + age_s;
+					text = character.nickname + "\n" + character.current.name + " " + character.current.rank + "\n" + age_s;
 				}
 			}
+
+			// The tray text takes at most 63 characters; a longer one throws, so it is cut there.
+			trayIcon.Text = text.Length > 63 ? text.Substring(0, 63) : text;
 		}
 
 		private void checkForNewVersion(bool verbose)
 		{
+			XmlReader xmlRead = null;
 			try
 			{
 				// On startup this runs with verbose false, so only errors and an available update
 				// produce a dialog.
 				var url = Properties.Settings.Default.ApiUrl + "?op=aamon/version";
 
-				var xmlRead = XmlReader.Create(url);
+				xmlRead = XmlReader.Create(url);
 
 				// Verify status
 				xmlRead.ReadToFollowing("status");
@@ -314,6 +319,7 @@ namespace AAMon
 			}
 			catch (Exception ex)
 			{
+				xmlRead?.Close();
 				MessageBox.Show(this, "Error occured when talking with API: " + ex.ToString());
 			}
 		}
@@ -414,12 +420,12 @@ namespace AAMon
 
 						string summary = "AA skill training for " + character.nickname + " @ " + character.dimension;
 						// DTSTART and DTEND are both the training end time, so the event is a
-						// point in time. The whole VEVENT text is appended to VeventUrl, and the
-						// image is fetched from that address.
-						string qr_uri = Properties.Settings.Default.VeventUrl + string.Format("BEGIN:VEVENT\r\nSUMMARY:{0}\r\nDTSTART:{1}\r\nDTEND:{2}\r\nDESCRIPTION:{3}\r\nLOCATION:{4}\r\nEND:VEVENT\r\n",
+						// point in time. The whole VEVENT text is URL-encoded and appended to
+						// VeventUrl, and the image is fetched from that address.
+						string qr_uri = Properties.Settings.Default.VeventUrl + HttpUtility.UrlEncode(string.Format("BEGIN:VEVENT\r\nSUMMARY:{0}\r\nDTSTART:{1}\r\nDTEND:{2}\r\nDESCRIPTION:{3}\r\nLOCATION:{4}\r\nEND:VEVENT\r\n",
 							summary, DateFunctions.secondsToIcal(character.current.end_ts), DateFunctions.secondsToIcal(character.current.end_ts),
 							character.nickname + " will complete skill training of " + character.current.name + " rank " + character.current.rank + " @ " + DateFunctions.TimestampToDatetime(character.current.end_ts) + " UTC.",
-							"Age of Conan");
+							"Age of Conan"));
 
 						// Load image
 						WebClient wc = new WebClient();
@@ -453,8 +459,12 @@ namespace AAMon
 				characterCache.Remove(char_id);
 				sortCharacters();
 
-				// Remove from settings
-				Properties.Settings.Default.Characters.Remove(removed.dimension + ";" + removed.nickname + ";" + removed.char_id + ";" + removed.apikey);
+				// Remove from settings: every stored line of this char_id, since the stored nickname
+				// may be older than the one from the API.
+				foreach (string line in Properties.Settings.Default.Characters.Cast<string>().Where(l => l.Split(';')[2] == removed.char_id.ToString()).ToList())
+				{
+					Properties.Settings.Default.Characters.Remove(line);
+				}
 				Properties.Settings.Default.Save();
 
 				return removed;
@@ -483,9 +493,9 @@ namespace AAMon
 					if (character != null)
 					{
 						// Characters the API could not return are skipped for this session but
-						// stay in the settings. A second line with the same char_id makes Add
-						// throw.
-						characterCache.Add(character.char_id, character);
+						// stay in the settings. A second line with the same char_id replaces the
+						// first.
+						characterCache[character.char_id] = character;
 					}
 				}
 
@@ -528,9 +538,10 @@ namespace AAMon
 		{
 			var url = createAAgetURL(dimension, char_id, apikey);
 
+			XmlReader xmlRead = null;
 			try
 			{
-				var xmlRead = XmlReader.Create(url);
+				xmlRead = XmlReader.Create(url);
 
 				// Verify status
 				xmlRead.ReadToFollowing("status");
@@ -620,6 +631,7 @@ namespace AAMon
 			}
 			catch (Exception ex)
 			{
+				xmlRead?.Close();
 				MessageBox.Show(this, "Error occured when talking with API: " + ex.ToString());
 			}
 
@@ -714,10 +726,13 @@ namespace AAMon
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			hideWindow();
-			// Closing the window only hides it. The application ends only through Exit, which
-			// disposes the form.
-			e.Cancel = true;
+			// Closing the window by the user only hides it; the application ends through Exit, which
+			// disposes the form, or when Windows shuts down or the user logs off.
+			if (e.CloseReason == CloseReason.UserClosing)
+			{
+				hideWindow();
+				e.Cancel = true;
+			}
 		}
 
 		private void trayIcon_DoubleClick(object sender, EventArgs e)
@@ -950,6 +965,7 @@ namespace AAMon
 				// account.
 				RegistryKey runKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
 				runKey.SetValue("AAMon", Application.ExecutablePath.ToString());
+				runKey.Close();
 
 				MessageBox.Show(this, "Auto-run registry key has been set.");
 			}
@@ -959,6 +975,7 @@ namespace AAMon
 				// The false argument means a missing value is ignored rather than raising an
 				// error.
 				runKey.DeleteValue("AAMon", false);
+				runKey.Close();
 
 				MessageBox.Show(this, "Auto-run registry key has been removed.");
 			}
@@ -1065,22 +1082,25 @@ namespace AAMon
 
 					string msg = string.Empty;
 
-					// Duplicates are found by the exact stored line, so the same char_id under a
-					// different nickname or key passes this check.
-					if (Properties.Settings.Default.Characters.Contains(line))
+					// Duplicates are found by char_id among the loaded characters, so the same
+					// char_id under a different nickname or key is not added twice.
+					if (characterCache.ContainsKey(character.char_id))
 					{
 						msg = "Character " + character.nickname + " has already been added.";
 					}
 					else
 					{
-						Properties.Settings.Default.Characters.Add(line);
+						// A line still stored for a character that did not load is not stored
+						// twice.
+						if (!Properties.Settings.Default.Characters.Contains(line))
+						{
+							Properties.Settings.Default.Characters.Add(line);
+						}
 						// The adapter sorts the StringCollection itself in place before it is
 						// saved.
 						ArrayList.Adapter(Properties.Settings.Default.Characters).Sort();
 						Properties.Settings.Default.Save();
 
-						// This throws if the char_id is already cached under a different stored
-						// line.
 						characterCache.Add(character.char_id, character);
 						sortCharacters();
 

@@ -171,35 +171,40 @@ namespace AAMon
             this.textboxBuffer.ForeColor = Settings.Default.TextBoxColor;
             this.textboxBuffer.Text = text_string.ToString().Trim();
 
+            // Each list is in the order of the text, so each search starts after the previous
+            // match of its list; a later color pass overwrites an earlier one on overlapping text.
+            int from = 0;
             foreach (string character in characters)
             {
-                // Find returns only the first match, so a name, rank or time appearing more than
-                // once is colored only at its first occurrence, possibly inside another word or
-                // number; a later color pass overwrites an earlier one on overlapping text.
-                int s_start = this.textboxBuffer.Find(character);
+                int s_start = this.textboxBuffer.Find(character, from, RichTextBoxFinds.None);
                 if (s_start >= 0)
                 {
                     this.textboxBuffer.Select(s_start, character.Length);
+                    from = s_start + character.Length;
                     this.textboxBuffer.SelectionColor = Settings.Default.TextBoxCharacterColor;
                 }
             }
 
+            from = 0;
             foreach (string prop in props)
             {
-                int s_start = this.textboxBuffer.Find(prop);
+                int s_start = this.textboxBuffer.Find(prop, from, RichTextBoxFinds.None);
                 if (s_start >= 0)
                 {
                     this.textboxBuffer.Select(s_start, prop.Length);
+                    from = s_start + prop.Length;
                     this.textboxBuffer.SelectionColor = Settings.Default.TextBoxPropertyColor;
                 }
             }
 
+            from = 0;
             foreach (string value in values)
             {
-                int s_start = this.textboxBuffer.Find(value);
+                int s_start = this.textboxBuffer.Find(value, from, RichTextBoxFinds.None);
                 if (s_start >= 0)
                 {
                     this.textboxBuffer.Select(s_start, value.Length);
+                    from = s_start + value.Length;
                     this.textboxBuffer.SelectionColor = Settings.Default.TextBoxValueColor;
                 }
             }

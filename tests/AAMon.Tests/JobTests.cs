@@ -94,7 +94,7 @@ namespace AAMon.Tests
         [Fact]
         public void SavedCharactersAreLoadedSoonestEndFirst()
         {
-            using (var app = new App(App.Data, "Fury;Alpha;1;k1", "Fury;Beta;2;k2", "Crom;Gamma;3;k3"))
+            using (var app = new App(App.Data, "Fury;Alpha;1;k1", "Fury;Beta;2;k2", "Crom;Gamma;3;k3", "Fury;Alf;1;k1"))
             {
                 Assert.Equal(new[] { "Beta @ Fury", "Gamma @ Crom", "Alpha @ Fury", "Add" }, app.TabTexts);
                 Assert.Equal(new[] { "Beta @ Fury", "Gamma @ Crom", "Alpha @ Fury" }, app.CharacterMenuTexts);
@@ -139,7 +139,7 @@ namespace AAMon.Tests
         [Fact]
         public void CharacterMenuOpensShowsTheQrCodeUpdatesAndRemoves()
         {
-            using (var app = new App(App.Data, "Fury;Alpha;1;k1", "Fury;Beta;2;k2", "Crom;Gamma;3;k3"))
+            using (var app = new App(App.Data, "Fury;Alpha;1;k1", "Fury;Bea;2;k2", "Crom;Gamma;3;k3"))
             {
                 app.Form.Close();
                 app.Menu(3).openTSMI.PerformClick();
@@ -153,7 +153,7 @@ namespace AAMon.Tests
                 var vevent = "BEGIN:VEVENT\r\nSUMMARY:AA skill training for Alpha @ Fury\r\nDTSTART:" + Renravio.Lib.DateFunctions.secondsToIcal(end)
                     + "\r\nDTEND:" + Renravio.Lib.DateFunctions.secondsToIcal(end) + "\r\nDESCRIPTION:Alpha will complete skill training of Mana Flow rank 3 @ "
                     + Renravio.Lib.DateFunctions.TimestampToDatetime(end) + " UTC.\r\nLOCATION:Age of Conan\r\nEND:VEVENT\r\n";
-                var expected = new System.Drawing.Bitmap(new System.IO.MemoryStream(new System.Net.WebClient().DownloadData(Settings.Default.VeventUrl + Uri.EscapeDataString(vevent.TrimEnd()))));
+                var expected = new System.Drawing.Bitmap(new System.IO.MemoryStream(new System.Net.WebClient().DownloadData(Settings.Default.VeventUrl + Uri.EscapeDataString(vevent))));
                 Assert.Equal(expected.Size, image.Size);
                 for (int x = 0; x < image.Width; x++)
                 {
@@ -230,6 +230,9 @@ namespace AAMon.Tests
 
                 App.Call(app.Form, "MainForm_DoubleClick", null, EventArgs.Empty);
                 Assert.Equal(FormBorderStyle.None, app.Form.FormBorderStyle);
+                var shutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+                App.Call(app.Form, "MainForm_FormClosing", app.Form, shutdown);
+                Assert.False(shutdown.Cancel);
 
                 app.Form.Location = new System.Drawing.Point(20, 30);
                 var size = app.Form.Size;
@@ -244,7 +247,9 @@ namespace AAMon.Tests
         [Fact]
         public void SettingsMenuTogglesAreStoredAndSurviveARestart()
         {
-            var runKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+            // Mono drops what an open key holds once another handle of it is closed, so each read opens it anew.
+            var run = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(run).Close();
             using (var app = new App(App.Data, "Fury;Beta;2;k2"))
             {
                 var sound = System.IO.Path.GetTempFileName();
@@ -266,7 +271,7 @@ namespace AAMon.Tests
                 {
                     app.Click(item);
                 }
-                Assert.Equal(Application.ExecutablePath, runKey.GetValue("AAMon"));
+                Assert.Equal(Application.ExecutablePath, Microsoft.Win32.Registry.CurrentUser.OpenSubKey(run).GetValue("AAMon"));
                 Assert.Equal(12, app.TabBox(2).Font.Size);
                 Assert.False(app.Form.TopMost);
                 Assert.False(app.Get<StatusStrip>("appStatus").Visible);
@@ -284,7 +289,7 @@ namespace AAMon.Tests
 
                 app.Click("autoStartMenuItem");
                 app.Click("saveSettingsMenuItem");
-                Assert.Null(runKey.GetValue("AAMon"));
+                Assert.Null(Microsoft.Win32.Registry.CurrentUser.OpenSubKey(run).GetValue("AAMon"));
                 Assert.Equal(new[] { "Auto-run registry key has been set.", "Auto-run registry key has been removed.", "Settings have been saved." }, app.Messages);
             }
         }

@@ -15,10 +15,10 @@ namespace AAMon.Tests
         [Fact]
         public void SaveAnswersEachWrongAuthKeyAndStopsAtTheFirst()
         {
-            using (var app = new App(App.Data, "Fury;Alpha;1;k1"))
+            using (var app = new App(App.Data + "character;Fury;1;k1b;Alf;0\n", "Fury;Alpha;1;k1"))
             {
                 var box = app.Get<TextBox>("authKeyTextBox");
-                foreach (var authKey in new[] { " ", "Fury;1", ";1;k1", "Fury;x;k1", "Fury;1;", "Fury;1;k1", "Fury;9;k9", "Fury;2;wrong", "Crom;3;k3\nFury;1\nFury;2;k2" })
+                foreach (var authKey in new[] { " ", "Fury;1", ";1;k1", "Fury;x;k1", "Fury;1;", "Fury;1;k1", "Fury;1;k1b", "Fury;9;k9", "Fury;2;wrong", "Crom;3;k3\nFury;1\nFury;2;k2" })
                 {
                     app.Tabs.SelectedTab = app.Get<TabPage>("addCharacterTab");
                     box.Text = authKey;
@@ -27,7 +27,7 @@ namespace AAMon.Tests
 
                 var format = "AuthKey must be in the following format, with one entry per line:\nDimension;CharID;ApiKey\nDimension;CharID;ApiKey";
                 Assert.Equal(new[] { format, format, "Dimension must be a valid string.", "CharID must be a valid number.", "API Key must be a valid string.",
-                    "Character Alpha has already been added.", "Character not found [Fury/9]", "Character not found [Fury/2]",
+                    "Character Alpha has already been added.", "Character Alf has already been added.", "Character not found [Fury/9]", "Character not found [Fury/2]",
                     "Character Gamma has been added.", format }, app.Messages);
                 Assert.Equal(new[] { "Crom;Gamma;3;k3", "Fury;Alpha;1;k1" }, Settings.Default.Characters.Cast<string>());
             }
@@ -41,6 +41,13 @@ namespace AAMon.Tests
                 Assert.Equal(new[] { "Character not found [Fury/9]", "AAMon v1.0.1 is now available. Do you want to download now?" }, app.Messages);
                 Assert.Equal(new[] { "Alpha @ Fury", "Add" }, app.TabTexts);
                 Assert.Contains("Fury;Zed;9;k9", Settings.Default.Characters.Cast<string>());
+
+                app.StartApi(App.Data + "character;Fury;9;k9;Zed;0\n");
+                app.Tabs.SelectedTab = app.Get<TabPage>("addCharacterTab");
+                app.Get<TextBox>("authKeyTextBox").Text = "Fury;9;k9";
+                app.Get<Button>("addCharacterSaveBtn").PerformClick();
+                Assert.Equal("Character Zed has been added.", app.Messages.Last());
+                Assert.Equal(new[] { "Fury;Alpha;1;k1", "Fury;Zed;9;k9" }, Settings.Default.Characters.Cast<string>());
             }
         }
 
