@@ -433,7 +433,7 @@ namespace AAMon
 						// returned.
 						byte[] bytes = wc.DownloadData(qr_uri);
 						MemoryStream ms = new MemoryStream(bytes);
-						System.Drawing.Image qr_image = System.Drawing.Image.FromStream(ms);
+						Image qr_image = Image.FromStream(ms);
 						ms.Close();
 						wc.Dispose();
 
@@ -964,7 +964,7 @@ namespace AAMon
 				// The value sits under the current user's Run key, so it affects only this Windows
 				// account.
 				RegistryKey runKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-				runKey.SetValue("AAMon", Application.ExecutablePath.ToString());
+				runKey.SetValue("AAMon", Application.ExecutablePath);
 				runKey.Close();
 
 				MessageBox.Show(this, "Auto-run registry key has been set.");
@@ -1127,7 +1127,7 @@ namespace AAMon
 					{
 						// Tabs without a Tag, such as the Add tab, convert to 0 and do not get a
 						// context menu.
-						double key = Convert.ToDouble(TabC.TabPages[i].Tag);
+						double key = Convert.ToDouble(mainWindowTC.TabPages[i].Tag);
 						if (key > 0)
 						{
 							tabCMS.Items.Clear();

@@ -40,7 +40,7 @@ namespace Renravio.Lib
             // get Unix seconds.
             DateTime zerotime = new DateTime(1970, 1, 1);
             TimeSpan span = datetime - zerotime;
-            return (double)span.TotalSeconds;
+            return span.TotalSeconds;
         }
 
         /// <summary>
