@@ -61,7 +61,7 @@ namespace AAMon
                 this.textboxBuffer.Clear();
                 this.textboxBuffer.ForeColor = Settings.Default.TextBoxColor;
 
-                characters.Add(character.nickname.ToString());
+                characters.Add(character.nickname);
 
                 if (character.current_skill_id == 0)
                 {
@@ -82,10 +82,10 @@ namespace AAMon
 
                         string _eta = eta.ToString();
 
-                        props.Add(character.current.name.ToString());
+                        props.Add(character.current.name);
                         props.Add(character.current.rank.ToString());
 
-                        values.Add(_eta.ToString());
+                        values.Add(_eta);
 
                         this.textboxBuffer.Font = new Font(Settings.Default.TextBoxFont, FontStyle.Italic);
                         this.textboxBuffer.Text = character.nickname + " has completed skill training of " + character.current.name + " rank " + character.current.rank + " @ " + _eta + " UTC.";
@@ -98,12 +98,12 @@ namespace AAMon
                         string _eta = eta.ToString();
                         string _ttl = DateFunctions.secondsToAge(seconds);
 
-                        props.Add(character.current.name.ToString());
+                        props.Add(character.current.name);
                         props.Add(character.current.rank.ToString());
                         props.Add(character.current.duration.ToString() + "h");
 
-                        values.Add(_eta.ToString());
-                        values.Add(_ttl.ToString());
+                        values.Add(_eta);
+                        values.Add(_ttl);
 
                         // The in-training branch keeps refresh set, so each call rebuilds the
                         // countdown.

@@ -121,7 +121,7 @@ namespace AAMon
 
             foreach (KeyValuePair<double, Character> c in this.characterCache)
             {
-                characters.Add(c.Value.nickname.ToString());
+                characters.Add(c.Value.nickname);
 
                 if (c.Value.current_skill_id == 0)
                 {
@@ -139,10 +139,10 @@ namespace AAMon
 
                         string _eta = eta.ToString();
 
-                        props.Add(c.Value.current.name.ToString());
+                        props.Add(c.Value.current.name);
                         props.Add(c.Value.current.rank.ToString());
 
-                        values.Add(_eta.ToString());
+                        values.Add(_eta);
 
                         text_string.Append(c.Value.nickname + " has completed skill training of " + c.Value.current.name + " rank " + c.Value.current.rank + " @ " + _eta + " UTC.\n\n");
                     }
@@ -153,12 +153,12 @@ namespace AAMon
                         string _eta = eta.ToString();
                         string _ttl = DateFunctions.secondsToAge(seconds);
 
-                        props.Add(c.Value.current.name.ToString());
+                        props.Add(c.Value.current.name);
                         props.Add(c.Value.current.rank.ToString());
                         props.Add(c.Value.current.duration.ToString() + "h");
 
-                        values.Add(_eta.ToString());
-                        values.Add(_ttl.ToString());
+                        values.Add(_eta);
+                        values.Add(_ttl);
 
                         text_string.Append(c.Value.nickname + " is currently training " + c.Value.current.name + " rank " + c.Value.current.rank + " on a " + c.Value.current.duration + "h timer.\n" + "ETA: " + DateFunctions.TimestampToDatetime(c.Value.current.end_ts).ToString() + " UTC, time left: " + _ttl + ".\n\n");
                     }
